@@ -80,7 +80,7 @@ public class File : INeedEngine
     /// GetEngine.
     /// </summary>
     [NonSerialized]
-    private VsaEngine eej_engine = null;
+    private VsaEngine engine = null;
 
     public File()
     {
@@ -106,12 +106,12 @@ public class File : INeedEngine
     VsaEngine INeedEngine.GetEngine()
     {
         // A File created without SetEngine gets its own engine lazily on first request.
-        if (this.eej_engine == null) this.eej_engine = VsaEngine.CreateEngine();
-        return this.eej_engine;
+        if (this.engine == null) this.engine = VsaEngine.CreateEngine();
+        return this.engine;
     }
 
     void INeedEngine.SetEngine(VsaEngine vsaEngine)
     {
-        this.eej_engine = vsaEngine;
+        this.engine = vsaEngine;
     }
 }
