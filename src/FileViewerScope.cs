@@ -45,8 +45,7 @@ public class FileViewerScope : GlobalScope
         object refObj = index.obj;
         File obj = refObj as File;
         if (obj != null) {
-            File temp0 = obj;
-            temp0.name = "C:\\Users\\demo\\Projects\\Javascript\\JScriptNetTest\\example.txt";
+            obj.name = "C:\\Users\\demo\\Projects\\Javascript\\JScriptNetTest\\example.txt";
         } else {
             index.SetValue("C:\\Users\\demo\\Projects\\Javascript\\JScriptNetTest\\example.txt");
         }
@@ -58,8 +57,7 @@ public class FileViewerScope : GlobalScope
         // The fast path is always taken because file was just set to a new File; the late-bound
         // call only runs if a script replaces file with another object.
         if (obj1 != null) {
-            File temp0 = obj1;
-            printed = temp0.readFile();
+            printed = obj1.readFile();
         } else {
             object temp1 = index1;
             reader.obj = Microsoft.JScript.Convert.ToObject(temp1, engine);
